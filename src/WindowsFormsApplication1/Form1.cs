@@ -35,14 +35,7 @@ namespace DataGridViewOperate
 			int left = int.Parse(nudLeft.Text);
 			int bottom = int.Parse(nudBottom.Text);
 			int right = int.Parse(nudRight.Text);
-			if (txtValue.Text == "")
-			{
-				cellOperate.MergeCell(ref top, ref left, ref bottom, ref right);
-			}
-			else
-			{
-				cellOperate.MergeCell(ref top, ref left, ref bottom, ref right, txtValue.Text);
-			}
+			cellOperate.MergeCell(ref top, ref left, ref bottom, ref right, txtValue.Text == "" ? null : txtValue.Text);
 		}
 	}
 }
