@@ -128,6 +128,33 @@ public class CellOperateTests
 	}
 
 	[Fact]
+	public void Painting_ScrolledPastTopLeftCell_StillDrawsTextInsideBlock()
+	{
+		using (var form = new Form { ClientSize = new Size(400, 150) })
+		{
+			var grid = NewGrid(3, 20);
+			grid.Dock = DockStyle.Fill;
+			form.Controls.Add(grid);
+			Merge(new CellOperate(grid), 0, 0, 15, 1, "XXXX");
+			form.Show();
+			//滚动到第6行以后，合并区域的中心在第7、8行之间
+			grid.CurrentCell = grid[2, 10];
+			var bmp = new Bitmap(grid.Width, grid.Height);
+			grid.DrawToBitmap(bmp, new Rectangle(0, 0, grid.Width, grid.Height));
+
+			bool textFound = false;
+			for (int x = grid.RowHeadersWidth; x < grid.RowHeadersWidth + 2 * grid.Columns[0].Width; x++)
+			{
+				for (int y = grid.ColumnHeadersHeight; y < grid.Height - 1; y++)
+				{
+					textFound |= bmp.GetPixel(x, y).ToArgb() == grid.DefaultCellStyle.ForeColor.ToArgb();
+				}
+			}
+			Assert.True(textFound);
+		}
+	}
+
+	[Fact]
 	public void Click_OnPlainCellOrHeader_ColoursNothing()
 	{
 		var grid = NewGrid(4, 4);

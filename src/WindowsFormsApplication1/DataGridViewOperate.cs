@@ -187,6 +187,7 @@ namespace DataGridViewOperate.DataGridViewOperate
 				//Create a brush using the cell's back color
 				using (Brush cellBackColor = new SolidBrush(e.CellStyle.BackColor))
 				{
+					using (Brush cellForeColor = new SolidBrush(e.CellStyle.ForeColor))
 					using (Pen cellBorderPen = new Pen(backColorBrush))
 					{
 						int indexCur = IsCurCellInRange(e.RowIndex, e.ColumnIndex);
@@ -218,8 +219,21 @@ namespace DataGridViewOperate.DataGridViewOperate
 
 						foreach (var item in lisCellRanges)
 						{
-							Rectangle leftTopColRect = dgv.GetCellDisplayRectangle(item.Left, item.Top, false);
-							Rectangle RightBottomCell = dgv.GetCellDisplayRectangle(item.Right, item.Bottom, false);
+							//合并区域的单元格滚出显示范围时取不到显示位置，所以由当前单元格的位置推算
+							Rectangle leftTopColRect = e.CellBounds;
+							Rectangle RightBottomCell = e.CellBounds;
+							for (int col = Math.Min(item.Left, e.ColumnIndex); col <= Math.Max(item.Right, e.ColumnIndex); col++)
+							{
+								int width = dgv.Columns[col].Visible ? dgv.Columns[col].Width : 0;
+								leftTopColRect.X += (col < item.Left ? width : 0) - (col < e.ColumnIndex ? width : 0);
+								RightBottomCell.X += (col <= item.Right ? width : 0) - (col <= e.ColumnIndex ? width : 0);
+							}
+							for (int row = Math.Min(item.Top, e.RowIndex); row <= Math.Max(item.Bottom, e.RowIndex); row++)
+							{
+								int height = dgv.Rows[row].Visible ? dgv.Rows[row].Height : 0;
+								leftTopColRect.Y += (row < item.Top ? height : 0) - (row < e.RowIndex ? height : 0);
+								RightBottomCell.Y += (row <= item.Bottom ? height : 0) - (row <= e.RowIndex ? height : 0);
+							}
 
 							Rectangle reg = new Rectangle(leftTopColRect.Left, leftTopColRect.Top, RightBottomCell.Right - leftTopColRect.Left, RightBottomCell.Bottom - leftTopColRect.Top);
 
@@ -234,7 +248,7 @@ namespace DataGridViewOperate.DataGridViewOperate
 								strCellValue = "";
 							}
 							SizeF drawStringRect = e.Graphics.MeasureString(strCellValue, e.CellStyle.Font);
-							e.Graphics.DrawString(strCellValue, e.CellStyle.Font, new SolidBrush(e.CellStyle.ForeColor), reg.Left + (reg.Width - drawStringRect.Width) / 2f, reg.Top + (reg.Height - drawStringRect.Height) / 2f, StringFormat.GenericDefault);
+							e.Graphics.DrawString(strCellValue, e.CellStyle.Font, cellForeColor, reg.Left + (reg.Width - drawStringRect.Width) / 2f, reg.Top + (reg.Height - drawStringRect.Height) / 2f, StringFormat.GenericDefault);
 						}
 
 					}
