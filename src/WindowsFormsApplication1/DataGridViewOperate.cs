@@ -75,13 +75,13 @@ namespace DataGridViewOperate.DataGridViewOperate
 			}
 
 			//实施合并，将所有单元格的值设为相同
-			for (int row2 = cellRange.Top; row2 <= cellRange.Bottom; row2++)
+			for (int row = cellRange.Top; row <= cellRange.Bottom; row++)
 			{
-				for (int col2 = cellRange.Left; col2 <= cellRange.Right; col2++)
+				for (int col = cellRange.Left; col <= cellRange.Right; col++)
 				{
-					dgv[col2, row2].Value = mergeCellValue;
-					dgv[col2, row2].ReadOnly = true;
-					dgv[col2, row2].Tag = cellRange;
+					dgv[col, row].Value = mergeCellValue;
+					dgv[col, row].ReadOnly = true;
+					dgv[col, row].Tag = cellRange;
 				}
 			}
 		}
