@@ -182,13 +182,13 @@ namespace DataGridViewOperate.DataGridViewOperate
 		/// <remarks></remarks>
 		private void DGV_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
 		{
-			using (Brush backColorBrush = new SolidBrush(dgv.GridColor))
+			using (Brush gridBrush = new SolidBrush(dgv.GridColor))
 			{
 				//Create a brush using the cell's back color
 				using (Brush cellBackColor = new SolidBrush(e.CellStyle.BackColor))
 				{
 					using (Brush cellForeColor = new SolidBrush(e.CellStyle.ForeColor))
-					using (Pen cellBorderPen = new Pen(backColorBrush))
+					using (Pen cellBorderPen = new Pen(gridBrush))
 					{
 						int indexCur = IsCurCellInRange(e.RowIndex, e.ColumnIndex);
 
