@@ -220,22 +220,22 @@ namespace DataGridViewOperate.DataGridViewOperate
 						foreach (var item in lisCellRanges)
 						{
 							//合并区域的单元格滚出显示范围时取不到显示位置，所以由当前单元格的位置推算
-							Rectangle leftTopColRect = e.CellBounds;
-							Rectangle RightBottomCell = e.CellBounds;
+							Rectangle leftTopCellRect = e.CellBounds;
+							Rectangle rightBottomCellRect = e.CellBounds;
 							for (int col = Math.Min(item.Left, e.ColumnIndex); col <= Math.Max(item.Right, e.ColumnIndex); col++)
 							{
 								int width = dgv.Columns[col].Visible ? dgv.Columns[col].Width : 0;
-								leftTopColRect.X += (col < item.Left ? width : 0) - (col < e.ColumnIndex ? width : 0);
-								RightBottomCell.X += (col <= item.Right ? width : 0) - (col <= e.ColumnIndex ? width : 0);
+								leftTopCellRect.X += (col < item.Left ? width : 0) - (col < e.ColumnIndex ? width : 0);
+								rightBottomCellRect.X += (col <= item.Right ? width : 0) - (col <= e.ColumnIndex ? width : 0);
 							}
 							for (int row = Math.Min(item.Top, e.RowIndex); row <= Math.Max(item.Bottom, e.RowIndex); row++)
 							{
 								int height = dgv.Rows[row].Visible ? dgv.Rows[row].Height : 0;
-								leftTopColRect.Y += (row < item.Top ? height : 0) - (row < e.RowIndex ? height : 0);
-								RightBottomCell.Y += (row <= item.Bottom ? height : 0) - (row <= e.RowIndex ? height : 0);
+								leftTopCellRect.Y += (row < item.Top ? height : 0) - (row < e.RowIndex ? height : 0);
+								rightBottomCellRect.Y += (row <= item.Bottom ? height : 0) - (row <= e.RowIndex ? height : 0);
 							}
 
-							Rectangle reg = new Rectangle(leftTopColRect.Left, leftTopColRect.Top, RightBottomCell.Right - leftTopColRect.Left, RightBottomCell.Bottom - leftTopColRect.Top);
+							Rectangle reg = new Rectangle(leftTopCellRect.Left, leftTopCellRect.Top, rightBottomCellRect.Right - leftTopCellRect.Left, rightBottomCellRect.Bottom - leftTopCellRect.Top);
 
 							//画文本
 							string strCellValue;
@@ -247,8 +247,8 @@ namespace DataGridViewOperate.DataGridViewOperate
 							{
 								strCellValue = "";
 							}
-							SizeF drawStringRect = e.Graphics.MeasureString(strCellValue, e.CellStyle.Font);
-							e.Graphics.DrawString(strCellValue, e.CellStyle.Font, cellForeColor, reg.Left + (reg.Width - drawStringRect.Width) / 2f, reg.Top + (reg.Height - drawStringRect.Height) / 2f, StringFormat.GenericDefault);
+							SizeF drawStringSize = e.Graphics.MeasureString(strCellValue, e.CellStyle.Font);
+							e.Graphics.DrawString(strCellValue, e.CellStyle.Font, cellForeColor, reg.Left + (reg.Width - drawStringSize.Width) / 2f, reg.Top + (reg.Height - drawStringSize.Height) / 2f, StringFormat.GenericDefault);
 						}
 
 					}
