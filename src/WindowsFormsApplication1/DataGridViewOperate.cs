@@ -97,7 +97,7 @@ namespace DataGridViewOperate.DataGridViewOperate
 			int rowsCount = dgv.Rows.Count;
 			int colsCount = dgv.Columns.Count;
 
-			if ((rowsCount == 0 | colsCount == 0))
+			if (rowsCount == 0 | colsCount == 0)
 			{
 				//当前DGV没有包含任何行或列，不能进行合并操作
 				return false;
@@ -192,7 +192,7 @@ namespace DataGridViewOperate.DataGridViewOperate
 					{
 						int indexCur = IsCurCellInRange(e.RowIndex, e.ColumnIndex);
 
-						if ((indexCur == -1))
+						if (indexCur == -1)
 						{
 							//当前单元格不在合并单元格的链表中,直接返回
 							return;
@@ -243,7 +243,7 @@ namespace DataGridViewOperate.DataGridViewOperate
 							{
 								strCellValue = dgv.Rows[item.Top].Cells[item.Left].Value.ToString().Trim();
 							}
-							catch (Exception ex)
+							catch (Exception)
 							{
 								strCellValue = "";
 							}
